@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class WNeedlSlice : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+
+    void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.tag == "Slice")
+        {
+            GameObject.Find("BottomBar").transform.Find("Wheel").Find("WheelIn").GetComponent<WheelTurns>().WheelSlice = other.name;
+        }
+    }
+}
