@@ -1,0 +1,123 @@
+// The user's taps and drags, one command a line, as the engine would relay them.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static class Commands
+    {
+        /// <summary>Runs one command and returns what it shows. Errors are reported, not thrown.</summary>
+        public static string Execute(string line)
+        {
+            List<string> words = Split(line);
+            if (words.Count == 0 || words[0].StartsWith("#")) return string.Empty;
+            try
+            {
+                switch (words[0])
+                {
+                    case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); return string.Empty;
+                    case "scene": return Application.loadedLevelName;
+                    case "show": return Show(Resolve(words[1]).transform, 0);
+                    case "set":
+                        Resolve(words[1]).GetComponent<InputField>().text = words.Count > 2 ? words[2] : string.Empty;
+                        return string.Empty;
+                    case "drag":
+                        Drag(words.Count > 1 ? float.Parse(words[1], CultureInfo.InvariantCulture) : 6, words.Count > 2 ? int.Parse(words[2]) : 5);
+                        return string.Empty;
+                    default: return Call(words);
+                }
+            }
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is ArgumentOutOfRangeException)
+            {
+                return "error: " + e.Message;
+            }
+        }
+
+        static List<string> Split(string line)
+        {
+            List<string> words = new List<string>();
+            StringBuilder word = null;
+            bool quoted = false;
+            foreach (char c in line.Trim())
+            {
+                if (c == '"') { quoted = !quoted; word = word ?? new StringBuilder(); }
+                else if (c == ' ' && !quoted) { if (word != null) words.Add(word.ToString()); word = null; }
+                else (word = word ?? new StringBuilder()).Append(c);
+            }
+            if (word != null) words.Add(word.ToString());
+            return words;
+        }
+
+        /// <summary>"Root/child/..." : the root must be an active object of the scene.</summary>
+        public static GameObject Resolve(string path)
+        {
+            int slash = path.IndexOf('/');
+            GameObject root = GameObject.Find(slash < 0 ? path : path.Substring(0, slash));
+            if (root == null) throw new ArgumentException("no such object: " + path);
+            return slash < 0 ? root : root.transform.Find(path.Substring(slash + 1)).gameObject;
+        }
+
+        /// <summary>"path Component.Method [argument]", as a button's click calls it.</summary>
+        static string Call(List<string> words)
+        {
+            if (words.Count < 2 || !words[1].Contains(".")) throw new ArgumentException("unknown command: " + words[0]);
+            GameObject target = Resolve(words[0]);
+            string[] parts = words[1].Split('.');
+            Component component = null;
+            foreach (Component c in target.GetComponents<Component>())
+                if (c.GetType().Name == parts[0]) component = c;
+            if (component == null) throw new ArgumentException("no component " + parts[0] + " on " + words[0]);
+            MethodInfo method = null;
+            foreach (MethodInfo m in component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+                if (m.Name == parts[1] && m.GetParameters().Length == (words.Count > 2 ? 1 : 0)) method = m;
+            if (method == null) throw new ArgumentException("no method " + words[1]);
+            object[] args = new object[method.GetParameters().Length];
+            if (args.Length == 1)
+            {
+                Type type = method.GetParameters()[0].ParameterType;
+                args[0] = type == typeof(int) ? int.Parse(words[2]) : type == typeof(GameObject) ? (object)Resolve(words[2]) : words[2];
+            }
+            try { method.Invoke(component, args); }
+            catch (TargetInvocationException e) { Console.WriteLine("Exception: " + e.InnerException); }
+            Engine.Frame();
+            return string.Empty;
+        }
+
+        /// <summary>Press on the wheel, move by a Mouse X step for some frames, release.</summary>
+        public static void Drag(float step, int frames)
+        {
+            Vector3 at = new Vector3(Scenes.WheelRadius / 2, 0, 0);
+            Input.SetMouse(true, false, at, 0, 0);
+            Engine.Frame();
+            for (int i = 0; i < frames; i++)
+            {
+                at = new Vector3(at.x, at.y - step, 0);
+                Input.SetMouse(false, false, at, step, 0);
+                Engine.Frame();
+            }
+            Input.SetMouse(false, true, at, 0, 0);
+            Engine.Frame();
+        }
+
+        static string Show(Transform t, int depth)
+        {
+            GameObject go = t.gameObject;
+            StringBuilder sb = new StringBuilder(new string(' ', depth * 2) + go.name + (go.activeSelf ? "" : " (inactive)"));
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                if (c is Text text) sb.Append(" text=\"" + text.text + "\"" + (text.enabled ? "" : "(off)"));
+                else if (c is Image image) sb.Append(" fill=" + image.fillAmount.ToString(CultureInfo.InvariantCulture));
+                else if (c is Animator anim && anim.state != string.Empty) sb.Append(" anim=" + anim.state);
+                else if (c is Button button) sb.Append(" button=" + (button.enabled ? "on" : "off"));
+            }
+            sb.Append('\n');
+            foreach (Transform child in t) sb.Append(Show(child, depth + 1));
+            return sb.ToString();
+        }
+    }
+}
