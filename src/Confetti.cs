@@ -30,8 +30,7 @@ public class Confetti : MonoBehaviour {
 
         if (ConfettiIndex == 0)
         {
-            // The int Range excludes 5, so the fifth colour is never picked.
-            int LImgListNumber = Random.Range(1, 5);
+            int LImgListNumber = Random.Range(1, 6);
 
             if (LImgListNumber == 1)
             {

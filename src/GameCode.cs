@@ -57,6 +57,7 @@ public class GameCode : MonoBehaviour
     void Start()
     {
         Canvas = GameObject.Find("Game");
+        StoreGrp = GameObject.Find("StoreGrp").gameObject;
         if (ObscuredPrefs.HasKey("RateIstenilen"))
         {
             ObscuredPrefs.SetInt("RateIstenilen", 3);
@@ -244,7 +245,8 @@ public class GameCode : MonoBehaviour
 
     public void SkoraGit()
     {
-
+        GameObject.Find("StoreGrp").transform.Find("List").transform.localPosition = new Vector3(0, 0, 0);
+        GameObject.Find("StoreGrp").transform.Find("List").GetComponent<ScoreCode>().SkorListGetir();
     }
 
     private void SetLang()
@@ -912,7 +914,7 @@ public class GameCode : MonoBehaviour
                 }
 
                 ((Text)GameObject.Find("GameEnd").transform.Find("Top").Find("Board").Find("Txt").GetComponent<Text>()).text = "" + SharedCls.LangStr[21];
-                ((Text)GameObject.Find("GameEnd").transform.Find("Middle").Find("Item1").Find("Title").GetComponent<Text>()).text = ObscuredPrefs.GetInt("OynanmaSayisi").ToString()+"/ 1800";
+                ((Text)GameObject.Find("GameEnd").transform.Find("Middle").Find("Item1").Find("Title").GetComponent<Text>()).text = ObscuredPrefs.GetInt("OynanmaSayisi").ToString()+"/ 600";
                 int YuzdelikIslem = Mathf.FloorToInt(((int)SharedCls.GemMoney / 10000f) * 100f);
                 ((Image)GameObject.Find("GameEnd").transform.Find("Middle").Find("GemBar").Find("Progress").GetComponent<Image>()).fillAmount = 0;
                 GameObject.Find("GameEnd").GetComponent<Animator>().Play("GameEnd");
@@ -935,6 +937,7 @@ public class GameCode : MonoBehaviour
 
                 }
 
+                StartCoroutine(KayitWeb(SharedCls.UEmail, SharedCls.FaceId, UserMoney1, SharedCls.PlayPackIndex, 1, SharedCls.FaceName));
                 if (Robot.RobotLevel < 10)
                 {
                     Robot.RobotLevel++;
@@ -961,7 +964,7 @@ public class GameCode : MonoBehaviour
                 }
                 ObscuredPrefs.SetInt("KaybetmeOrani", ObscuredPrefs.GetInt("KaybetmeOrani") + 1);
                 ((Text)GameObject.Find("GameEnd").transform.Find("Top").Find("Board").Find("Txt").GetComponent<Text>()).text = ""+SharedCls.LangStr[28];
-                ((Text)GameObject.Find("GameEnd").transform.Find("Middle").Find("Item1").Find("Title").GetComponent<Text>()).text = ObscuredPrefs.GetInt("OynanmaSayisi").ToString()+"/ 1800";
+                ((Text)GameObject.Find("GameEnd").transform.Find("Middle").Find("Item1").Find("Title").GetComponent<Text>()).text = ObscuredPrefs.GetInt("OynanmaSayisi").ToString()+"/ 600";
                 ((Image)GameObject.Find("GameEnd").transform.Find("Middle").Find("GemBar").Find("Progress").GetComponent<Image>()).fillAmount = 0;
                 GameObject.Find("GameEnd").GetComponent<Animator>().Play("GameEnd");
 
@@ -987,6 +990,7 @@ public class GameCode : MonoBehaviour
                     QuestID = SharedCls.PlayPackQuestIndex + "";
                 }
                 PlayerPrefs.SetString("PackData" + SharedCls.PlayPackIndex, (SharedCls.PlayQuestCount + 1).ToString() + "|" + (SharedCls.GetPackMoney()).ToString() + "|" + QuestID + "|" + SharedCls.GetPackGalibiyet() + ":" + (SharedCls.GetPackMalubiyet() + 1));
+                StartCoroutine(KayitWeb(SharedCls.UEmail, SharedCls.FaceId, 0, SharedCls.PlayPackIndex, 0, SharedCls.FaceName));
                 GameObject.Find("GameEnd").GetComponent<Animator>().Play("GameEnd");
                 GameObject.Find("Sound").transform.Find("Lose").GetComponent<AudioSource>().Play();
                 if (Robot.RobotLevel > 1)
@@ -1073,7 +1077,7 @@ public class GameCode : MonoBehaviour
     private string RandomCons()
     {
         LBox lb;
-        lb = GameObject.Find("TopQTable").transform.Find("LBox" + UnityEngine.Random.Range(1, 40)).GetComponent<LBox>();
+        lb = GameObject.Find("TopQTable").transform.Find("LBox" + UnityEngine.Random.Range(1, 41)).GetComponent<LBox>();
         if (lb.YellowBox && !lb.OpenBox)
         {
             if (!KeyB.VowelCheck(lb.Text))

@@ -73,6 +73,9 @@ public class PackMenu : MonoBehaviour {
 		// BtnKapat and BtnAc children that SetLang leaves alone.
 		SetLang ();
 		SubSettingsSet ();
+		SetPackItem ();
+		StartCoroutine (GemProgressAnim ());
+		GemBar.transform.Find ("Txt").GetComponent<Text> ().text = SharedCls.Gem + "";
 		// Each social reward already claimed (flag 1 in PlayerPrefs) shows its row as done with a
 		// tick, and its button is disabled so the gems cannot be claimed twice.
 		if (PlayerPrefs.GetInt ("BtnFace") == 1) {
@@ -933,6 +936,7 @@ public class PackMenu : MonoBehaviour {
 			SharedCls.googleAnalytics.LogEvent ("FreeGem", "BtnFacebookLogin", "" + SharedCls.UEmail, 1);
 			Analytics.MonoSingleton<Analytics.Flurry>.Instance.LogEvent ("BtnFacebookLogin");
 		}
+		SharedCls.FbLogin ();
 	}
 
 	/// <summary>

@@ -92,6 +92,7 @@ public class Robotic : MonoBehaviour
         GameObject.Find("GameEnd").GetComponent<Animator>().Play("GameEnd");
         GameObject.Find("Sound").transform.Find("Lose").GetComponent<AudioSource>().Play();
         GameC.GameEnded = true;
+        StartCoroutine(KayitWeb(SharedCls.UEmail, SharedCls.FaceId, 0, SharedCls.PlayPackIndex, 0, SharedCls.FaceName));
         if (Application.platform == RuntimePlatform.Android)
         {
             SharedCls.googleAnalytics.LogEvent("GameAction", "WinLose", "Lose", 1);

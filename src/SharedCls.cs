@@ -4,6 +4,8 @@ using System.Text;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using CodeStage.AntiCheat;
+using Facebook.Unity;
+using System.Linq;
 
 public class SharedCls
 {
@@ -27,6 +29,34 @@ public class SharedCls
     {
         if (FaceInviteEvent != null)
             FaceInviteEvent(param);
+    }
+    public static void FbLogin()
+    {
+        FB.LogInWithReadPermissions(new List<string>() { "public_profile", "user_friends" }, result =>
+        {
+            if (!FB.IsLoggedIn)
+                return;
+            FaceId = result.AccessToken.UserId;
+            FB.API("/me?fields=id,name", HttpMethod.GET, me =>
+            {
+                FaceName = me.ResultDictionary["name"].ToString();
+                EventAction("Login");
+                FB.API("/me/picture?type=square&height=200&width=200", HttpMethod.GET, pic =>
+                {
+                    profilePic = pic.Texture;
+                    EventAction("FbProfilePicture");
+                });
+            });
+        });
+    }
+    public static void FbInvite()
+    {
+        FB.AppRequest(LangStr[159], DavetListesi, callback: result =>
+        {
+            InviteCount = InviteCount + result.To.Count();
+            PlayerPrefs.SetInt("InviteCount", InviteCount);
+            FbInviteAction("Davet");
+        });
     }
     public static int GameTutorial = 0;
     public static int StartCount = 0;

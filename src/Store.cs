@@ -88,6 +88,7 @@ public class Store : MonoBehaviour
         }
         GameObject.Find("StoreGrp").transform.Find("PopUpList").transform.Find("Ico Kol").GetComponent<Animator>().Play("Kol2");
         StartCoroutine(FbInviteAnim());
+        _isInitialized = true;
     }
 
     void FbEvent(string pStr)
@@ -228,10 +229,12 @@ public class Store : MonoBehaviour
     {
         SharedCls.googleAnalytics.LogEvent("FreeGem", "BtnFacebookLogin", SharedCls.UEmail + string.Empty, 1);
         Bekliyorum = true;
+        SharedCls.FbLogin();
     }
     public void BtnFbInvite()
     {
         SharedCls.googleAnalytics.LogEvent("FreeGem", "BtnFacebookInvite", SharedCls.UEmail + string.Empty, 1);
+        SharedCls.FbInvite();
     }
 
     void FbInviteEvent(string pStr)

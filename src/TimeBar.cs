@@ -25,18 +25,33 @@ public class TimeBar : MonoBehaviour {
 	    
         if (TimeStartStatus == true)
         {
+            Seconds = TimeSecond - (Time.time - StartTime);
+            ResimGuncelle(Seconds / TimeSecond);
+            if (Mathf.CeilToInt(Seconds) != SaniyeYedek)
+            {
+                SaniyeYedek = Mathf.CeilToInt(Seconds);
+                GameC.Sound("Time");
+            }
+            if (Seconds <= 0)
+            {
+                StopTime();
+                EventAction("TimeUp", gameObject);
+            }
         }
 	}
 
 
     public void PlayTime()
     {
-       
+        StartTime = Time.time;
+        Seconds = TimeSecond;
+        SaniyeYedek = TimeSecond;
+        TimeStartStatus = true;
     }
 
     public void StopTime()
     {
-         
+        TimeStartStatus = false;
     }
  
     private void EventAction(string param, Object obj)
@@ -49,6 +64,6 @@ public class TimeBar : MonoBehaviour {
 
     public void ResimGuncelle(float pFloat)
     {
-        
+        GetComponent<UnityEngine.UI.Image>().fillAmount = pFloat;
     }
 }
