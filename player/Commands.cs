@@ -76,6 +76,7 @@ namespace Player
             foreach (MethodInfo m in component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
                 if (m.Name == parts[1] && m.GetParameters().Length == (words.Count > 2 ? 1 : 0)) method = m;
             if (method == null) throw new ArgumentException("no method " + words[1]);
+            if (Array.IndexOf(Scenes.PurchaseHandlers, parts[1]) >= 0) throw new ArgumentException("a purchase goes through its IAPButton");
             object[] args = new object[method.GetParameters().Length];
             if (args.Length == 1)
             {

@@ -15,6 +15,9 @@ namespace Player
         public static readonly string[] Slices = { "300", "Joker", "500", "900", "Bankrupt", "600", "700", "Lucky",
             "400", "5000", "Pass", "800", "300", "1000", "500", "Bankrupt", "600", "Joker", "700", "400", "Pass", "900", "2000", "800" };
         public const float WheelRadius = 100, SliceRing = 80;
+        /// <summary>Run by the billing store's answer, never by a tap.</summary>
+        public static readonly string[] PurchaseHandlers = { "BtnComplated1", "BtnComplated2", "BtnComplated3",
+            "BtnComplated4", "BtnComplated5", "BtnComplated6", "Btn200GemsBuy" };
 
         public static void Register()
         {
@@ -172,6 +175,10 @@ namespace Player
             Off(game, "GameSettings/BtnMusicOff");
             Off(game, "Hile");
             ShopItems(game);
+            IAPButton offer = Add<IAPButton>(game, "CampaingPopUp/BtnBuy");
+            offer.productId = "gem_200";
+            offer.onPurchaseComplete = product => code.Btn200GemsBuy();
+            offer.onPurchaseFailed = At(game, "Store").GetComponent<StorePop>().BtnFailed;
             Off(game, "PopUpBg");
         }
 

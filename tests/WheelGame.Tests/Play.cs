@@ -70,8 +70,8 @@ namespace WheelGame.Tests
         /// <summary>The player's spin by a drag, stopped on the wanted slice by the game's own cheat.</summary>
         public static void Spin(string slice)
         {
-            Cheat("cark:" + slice);
             Do("drag");
+            Cheat("cark:" + slice);
             WaitUntil(() => Code.WheelTrn.WheelStatus);
         }
 
