@@ -84,8 +84,10 @@ namespace Player
                 args[0] = type == typeof(int) ? int.Parse(words[2]) : type == typeof(GameObject) ? (object)Resolve(words[2]) : words[2];
             }
             try { method.Invoke(component, args); }
-            catch (TargetInvocationException e) { Console.WriteLine("Exception: " + e.InnerException); }
+            catch (TargetInvocationException e) { Engine.Log(e.InnerException); }
+            string scene = Application.loadedLevelName;
             Engine.Frame();
+            if (scene != Application.loadedLevelName) Engine.Frame();
             return string.Empty;
         }
 

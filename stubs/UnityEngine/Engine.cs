@@ -160,7 +160,7 @@ namespace UnityEngine
             return found;
         }
 
-        internal static void Log(Exception e)
+        public static void Log(Exception e)
         {
             errors.Add(e);
             Console.WriteLine("Exception: " + e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
