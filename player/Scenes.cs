@@ -80,6 +80,8 @@ namespace Player
             GameObject group = new GameObject("StoreGrp");
             Add<Store>(group, "Store");
             Add<ScoreCode>(group, "List");
+            foreach (string row in new[] { "Jeopardy", "Facebook", "Twitter", "Youtube", "FbLogin", "FbDavet" })
+                At(group, "Store/LstVw2/Content/" + row);
             Off(group, "PopUpBg");
         }
 

@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+using static WheelGame.Tests.Play;
+
+namespace WheelGame.Tests
+{
+    public class ScoreTests
+    {
+        [Fact]
+        public void TheFirstStartRegistersWithTheScoreServer()
+        {
+            Server.Up();
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try { Start(); }
+            finally { Console.SetOut(console); }
+            Assert.Contains("Yolladım : 1", output.ToString());
+            NoErrors();
+        }
+
+        [Fact]
+        public void AWonGamesMoneyReachesThePacksTopListAndRank()
+        {
+            Server.Up();
+            Start();
+            Do("Game/Code PackMenu.BtnFbLogin");
+            Game("TAT");
+            Guess("300", "T");
+            WaitUntil(() => Code.UserMoney1 == 600 && Code.WheelTrn.WheelLock);
+            Wait(2);
+            Do("Game/BottomBar BottomBar.JokerMove2 1");
+            Wait(1);
+            Do("Game/GameCode GameCode.BtnSolve");
+            Do("Game/BottomBar/Keyboard/Grd/A KeyBox.ClickPress");
+            WaitUntil(() => Code.GameEnded);
+            Wait(10);
+            Do("Game/GameCode GameCode.SkoraGit");
+            Assert.Equal(0f, Obj("StoreGrp/List").transform.localPosition.x);
+            Assert.Equal("600", Text("StoreGrp/List/ListVw/List/Player/Info/Money/Txt"));
+            Assert.Equal("1", Text("StoreGrp/List/ListVw/List/Player/WL/W"));
+            Assert.Equal("Player, rank #1", Text("StoreGrp/List/UserBar/TitleTxt"));
+            Do("StoreGrp/List ScoreCode.BtnBack");
+            Do("Game/GameCode GameCode.BtnHome");
+            Do("Game/GameCode GameCode.BtnHome");
+            Do("Game/Code PackMenu.GirisCagir");
+            Wait(2);
+            Assert.Equal(1, (int)Obj("Game/GamePack/ItemList/PackItem1").GetComponent<PackItem>().Siram);
+            NoErrors();
+        }
+
+        [Fact]
+        public void WithTheServerDownTheScoreListShowsTheNameWithoutARank()
+        {
+            Server.Down();
+            Start();
+            Do("Game/Code PackMenu.BtnFbLogin");
+            Do("StoreGrp/List ScoreCode.SkorListGetir");
+            Assert.Equal("Player", Text("StoreGrp/List/UserBar/TitleTxt"));
+            Assert.False(Obj("StoreGrp/List/ListVw/List/Item1").activeSelf);
+            Do("Game/Code PackMenu.BtnPlay");
+            Assert.Equal("WheelPlay", Do("scene"));
+            NoErrors();
+        }
+
+        [Fact]
+        public void TheLeaderboardSignsInOnceThenShowsTheReportedScores()
+        {
+            Start();
+            Do("Game/Code PackMenu.BtnSiralama");
+            Assert.True(SharedCls.GPLoginDurumu);
+            Wait(1.5f);
+            Game("THE TEST");
+            Cheat("puan:5000");
+            WaitUntil(() => Code.GameEnded);
+            Assert.Contains(Social.reportedScores, s => s.Key == "LEADERBOARD_ID");
+            NoErrors();
+        }
+    }
+}
