@@ -1,3 +1,4 @@
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -39,10 +40,14 @@ namespace WheelGame.Tests
         public void ALossCountsInThePackAndTheRewardVideoStillPays()
         {
             Start();
+            PlayerPrefs.SetInt("RobotLevel", 3);
             Game("THE TEST");
             Cheat("kaybet");
             WaitUntil(() => Code.GameEnded);
             Wait(1);
+            Assert.Equal("YOU LOSE", Text("GameEnd/Top/Board/Txt"));
+            Assert.Equal("1/ 600", Text("GameEnd/Middle/Item1/Title"));
+            Assert.Equal(2, Code.Robot.RobotLevel);
             Assert.EndsWith("|0:1", PlayerPrefs.GetString("PackData1"));
             Assert.Equal(1, ObscuredPrefs.GetInt("OynanmaSayisi"));
             Do("Game/GameCode GameCode.BtnVideo");
@@ -106,6 +111,8 @@ namespace WheelGame.Tests
             Cheat("puan:10000");
             Wait(1);
             Assert.True(Obj("Game/Confetti").transform.childCount > 10);
+            Assert.Contains(Obj("Game/Confetti").transform.Cast<Transform>(), piece =>
+                piece.GetComponent<Confetti>().ConfettiIndex == 0 && piece.GetComponent<Image>().color.Equals((Color)new Color32(184, 215, 113, 255)));
             Assert.Equal("AvCool", Anim("Game/P1Monitor/Avatar"));
             Wait(4);
             Assert.Null(GameObject.Find("Confetti"));

@@ -155,7 +155,8 @@ namespace WheelGame.Tests
         [Fact]
         public void TheRobotSpinsPicksLettersAndSolvesAnOpenWord()
         {
-            Start();
+            Start(server: true);
+            Do("Game/Code PackMenu.BtnFbLogin");
             Game("TOT");
             Guess("300", "T");
             WaitUntil(() => Code.TopQT.WordOpenRate >= 100);
@@ -167,6 +168,8 @@ namespace WheelGame.Tests
             Wait(3);
             Assert.Equal("YOU LOSE", Text("GameEnd/Top/Board/Txt"));
             Assert.Equal(1, ObscuredPrefs.GetInt("KaybetmeOrani"));
+            Do("StoreGrp/List ScoreCode.SkorListGetir");
+            Assert.Equal("1", Text("StoreGrp/List/ListVw/List/Player/WL/G"));
             NoErrors();
         }
 

@@ -21,8 +21,10 @@ namespace WheelGame.Tests
     {
         static readonly Dictionary<FieldInfo, object> sharedDefaults = new Dictionary<FieldInfo, object>();
 
-        public static void Start(string culture = "en-US", bool keepPrefs = false)
+        public static void Start(string culture = "en-US", bool keepPrefs = false, bool server = false)
         {
+            if (server) Server.Up();
+            else Environment.SetEnvironmentVariable("http_proxy", null);
             Engine.Reset();
             if (sharedDefaults.Count == 0)
                 foreach (FieldInfo f in typeof(SharedCls).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))

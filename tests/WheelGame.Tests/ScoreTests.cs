@@ -11,11 +11,10 @@ namespace WheelGame.Tests
         [Fact]
         public void TheFirstStartRegistersWithTheScoreServer()
         {
-            Server.Up();
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
             Console.SetOut(output);
-            try { Start(); }
+            try { Start(server: true); }
             finally { Console.SetOut(console); }
             Assert.Contains("Yolladım : 1", output.ToString());
             NoErrors();
@@ -24,8 +23,7 @@ namespace WheelGame.Tests
         [Fact]
         public void AWonGamesMoneyReachesThePacksTopListAndRank()
         {
-            Server.Up();
-            Start();
+            Start(server: true);
             Do("Game/Code PackMenu.BtnFbLogin");
             Game("TAT");
             Guess("300", "T");
@@ -54,8 +52,8 @@ namespace WheelGame.Tests
         [Fact]
         public void WithTheServerDownTheScoreListShowsTheNameWithoutARank()
         {
-            Server.Down();
             Start();
+            Server.Down();
             Do("Game/Code PackMenu.BtnFbLogin");
             Do("StoreGrp/List ScoreCode.SkorListGetir");
             Assert.Equal("Player", Text("StoreGrp/List/UserBar/TitleTxt"));

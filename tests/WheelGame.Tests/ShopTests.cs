@@ -33,6 +33,12 @@ namespace WheelGame.Tests
         public void PurchasesAnswerUnpaidUnlessTheStorePays()
         {
             Start();
+            int ads = UnityEngine.Advertisements.Advertisement.shownCount;
+            Do("NAds NAds.ShowAdsCount");
+            Do("NAds NAds.ShowAdsCount");
+            Assert.Equal(ads, UnityEngine.Advertisements.Advertisement.shownCount);
+            Do("NAds NAds.ShowAdsCount");
+            Assert.Equal(ads + 1, UnityEngine.Advertisements.Advertisement.shownCount);
             Do("Game/Store/LstVw/Content/Item6/BtnBuy IAPButton.Purchase");
             Do("Game/Store/LstVw/Content/Item1/BtnBuy IAPButton.Purchase");
             Assert.Equal(10, Gems);
@@ -47,6 +53,8 @@ namespace WheelGame.Tests
             Assert.Equal(60, Gems);
             Assert.True(Obj("NAds").GetComponent<NAds>().RemoveAds);
             Assert.False(Obj("Game/Store/LstVw/Content/Item1").activeSelf);
+            for (int i = 0; i < 3; i++) Do("NAds NAds.ShowAdsCount");
+            Assert.Equal(ads + 1, UnityEngine.Advertisements.Advertisement.shownCount);
             Start(keepPrefs: true);
             Assert.True(Obj("NAds").GetComponent<NAds>().RemoveAds);
             NoErrors();

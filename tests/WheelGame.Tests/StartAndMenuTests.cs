@@ -46,7 +46,9 @@ namespace WheelGame.Tests
             Start();
             PlayerPrefs.SetString("PackData3", "3|500|0:1|1:0");
             PlayerPrefs.SetString("PackData4", "51|0|");
+            ObscuredPrefs.SetInt("GemMoney", 2500);
             Start(keepPrefs: true);
+            Assert.Equal(0.25f, Obj("Game/GamePack/Top/GemBar/Progress").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
             Assert.True(Obj("Game/GamePack/ItemList/PackItem1/UnLock").activeSelf);
             Assert.Equal("1/50", Text("Game/GamePack/ItemList/PackItem1/UnLock/QuestTxt"));
             Assert.Equal("3/50", Text("Game/GamePack/ItemList/PackItem3/UnLock/QuestTxt"));
