@@ -1,6 +1,7 @@
 // Stand-in for the Facebook SDK (Facebook.Unity), a sign-in service: the log-in, graph and invite
 // calls SharedCls makes. The signed-in user's id and name come from the settings FB_USER_ID and
-// FB_USER_NAME, the picture is blank, and invites go to the recipients the caller names. See README.
+// FB_USER_NAME, the picture is blank, and invites go to the recipients the caller names (with none
+// named, the SDK's friend picker would ask: here the setting FB_INVITE_TO, ids split by commas). See README.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -59,6 +60,7 @@ namespace Facebook.Unity
             FacebookDelegate<IAppRequestResult> callback = null)
         {
             List<string> sent = new List<string>(to ?? new string[0]);
+            if (sent.Count == 0) sent.AddRange(Setting("FB_INVITE_TO", string.Empty).Split(',', StringSplitOptions.RemoveEmptyEntries));
             Debug.Log("Facebook invite sent to " + sent.Count + ": " + message);
             if (callback != null) callback(new Result { To = sent });
         }
