@@ -156,7 +156,6 @@ namespace UnityEngine
                 finally { client.Dispose(); }
             });
         }
-        public bool isDone { get { return task.IsCompleted; } }
         internal void Wait() { task.Wait(); }
     }
 

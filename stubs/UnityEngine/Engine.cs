@@ -48,6 +48,7 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             pendingScene = null;
+            if (!scenes.ContainsKey(name)) { Console.WriteLine("Scene '" + name + "' is not in the build"); return; }
             foreach (GameObject root in roots.ToArray())
                 if (!root.kept) Destroy(root, true);
             Application.loadedLevelName = name;

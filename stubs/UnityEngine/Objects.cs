@@ -48,7 +48,6 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
         internal GameObject(string name, bool inScene)
         {
@@ -211,8 +210,7 @@ namespace UnityEngine
                 if (value != null) value.children.Add(this); else Engine.roots.Add(gameObject);
             }
         }
-        public Transform root { get { return _parent == null ? this : _parent.root; } }
-        public int childCount { get { return children.Count; } }
+        internal Transform root { get { return _parent == null ? this : _parent.root; } }
         public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         /// <summary>Direct child by name ("a/b" goes deeper). A child the scene lacks is created,

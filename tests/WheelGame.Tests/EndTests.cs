@@ -110,7 +110,7 @@ namespace WheelGame.Tests
             Assert.True(title.localPosition.x < x);
             Cheat("puan:10000");
             Wait(1);
-            Assert.True(Obj("Game/Confetti").transform.childCount > 10);
+            Assert.True(Obj("Game/Confetti").transform.Cast<Transform>().Count() > 10);
             Assert.Contains(Obj("Game/Confetti").transform.Cast<Transform>(), piece =>
                 piece.GetComponent<Confetti>().ConfettiIndex == 0 && piece.GetComponent<Image>().color.Equals((Color)new Color32(184, 215, 113, 255)));
             Assert.Equal("AvCool", Anim("Game/P1Monitor/Avatar"));
