@@ -54,6 +54,7 @@ namespace WheelGame.Tests
             Assert.Equal("3/50", Text("Game/GamePack/ItemList/PackItem3/UnLock/QuestTxt"));
             Assert.True(Obj("Game/GamePack/ItemList/PackItem4/Completed").activeSelf);
             for (int i = 5; i <= 12; i++) Assert.True(Obj("Game/GamePack/ItemList/PackItem" + i + "/Lock").activeSelf);
+            Assert.True(Obj("Game/GamePack/ItemList/PackItem2/Lock").activeSelf);
             Assert.Equal("PACK 2", Text("Game/GamePack/ItemList/PackItem2/Lock/Title"));
             NoErrors();
         }
