@@ -8,12 +8,19 @@ namespace Player
 {
     public static class Program
     {
+        /// <summary>Loads the splash scene and runs until the menu has started.</summary>
+        public static void Boot()
+        {
+            Scenes.Register();
+            Engine.LoadScene("AcilisEkran");
+            while (Application.loadedLevelName != "GirisEkran" && Time.time < 30) Engine.Frame();
+            Engine.Frame();
+        }
+
         public static void Main(string[] args)
         {
             TextReader input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
-            Scenes.Register();
-            Engine.LoadScene("AcilisEkran");
-            Engine.Run(6);
+            Boot();
             Console.WriteLine("scene: " + Application.loadedLevelName);
             string line;
             while (!Application.quitting && (line = input.ReadLine()) != null && line.Trim() != "quit")

@@ -35,9 +35,7 @@ namespace WheelGame.Tests
             if (!keepPrefs) Application.persistentDataPath = Directory.CreateTempSubdirectory("wheel").FullName;
             CultureInfo.CurrentUICulture = new CultureInfo(culture);
             UnityEngine.Random.InitState(7);
-            Scenes.Register();
-            Engine.LoadScene("AcilisEkran");
-            Engine.Run(6);
+            Program.Boot();
         }
 
         public static string Do(string command)
