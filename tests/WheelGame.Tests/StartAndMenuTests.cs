@@ -48,6 +48,7 @@ namespace WheelGame.Tests
             PlayerPrefs.SetString("PackData4", "51|0|");
             ObscuredPrefs.SetInt("GemMoney", 2500);
             Start(keepPrefs: true);
+            Wait(1);
             Assert.Equal(0.25f, Obj("Game/GamePack/Top/GemBar/Progress").GetComponent<UnityEngine.UI.Image>().fillAmount, 3);
             Assert.True(Obj("Game/GamePack/ItemList/PackItem1/UnLock").activeSelf);
             Assert.Equal("1/50", Text("Game/GamePack/ItemList/PackItem1/UnLock/QuestTxt"));
