@@ -64,10 +64,7 @@ namespace Player
             }
             Add<GameEnterBoard>(game, "GameEnter/Top/Board").TitleTxt = At(game, "GameEnter/Top/Board/TitleTxt");
             foreach (string row in new[] { "Satir1", "Satir2", "Satir3", "Satir4", "Satir5", "Satir6", "Satir7" })
-            {
                 Off(game, "SubSettings/SatirGrup/" + row + "/BtnKapat");
-                At(game, "SubSettings/SatirGrup/" + row + "/BtnAc");
-            }
             foreach (string row in new[] { "FbLike", "Twitter", "Youtube", "FbLogin" }) Off(game, "JoinPopUp/List/ListGrup/" + row + "/ImgTik");
             Off(game, "Hile");
             ShopItems(game);
@@ -82,7 +79,6 @@ namespace Player
             Add<ScoreCode>(group, "List");
             foreach (string row in new[] { "Jeopardy", "Facebook", "Twitter", "Youtube", "FbLogin", "FbDavet" })
                 At(group, "Store/LstVw2/Content/" + row);
-            Off(group, "PopUpBg");
         }
 
         /// <summary>The in-app items of Game/Store: billing buttons wired as an in-app button is.</summary>
@@ -181,7 +177,6 @@ namespace Player
             offer.productId = "gem_200";
             offer.onPurchaseComplete = product => code.Btn200GemsBuy();
             offer.onPurchaseFailed = At(game, "Store").GetComponent<StorePop>().BtnFailed;
-            Off(game, "PopUpBg");
         }
 
         static GameObject KeyPrefab()

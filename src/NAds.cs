@@ -8,7 +8,7 @@ using UnityEngine.Advertisements;
 public class NAds : MonoBehaviour
 {
     public bool RemoveAds = false;
-    public bool BannerAcik = false;
+    bool BannerAcik = false;
     int AdsCount = 0;
     string RewardZone = "rewardedVideo";
 

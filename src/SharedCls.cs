@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using CodeStage.AntiCheat;
 using Facebook.Unity;
-using System.Linq;
 
 public class SharedCls
 {
@@ -53,7 +52,7 @@ public class SharedCls
     {
         FB.AppRequest(LangStr[159], DavetListesi, callback: result =>
         {
-            InviteCount = InviteCount + result.To.Count();
+            InviteCount = InviteCount + new List<string>(result.To).Count;
             PlayerPrefs.SetInt("InviteCount", InviteCount);
             FbInviteAction("Davet");
         });

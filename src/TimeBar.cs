@@ -44,7 +44,6 @@ public class TimeBar : MonoBehaviour {
     public void PlayTime()
     {
         StartTime = Time.time;
-        Seconds = TimeSecond;
         SaniyeYedek = TimeSecond;
         TimeStartStatus = true;
     }

@@ -20,7 +20,7 @@ namespace UnityEngine
         internal static string pendingScene;
         internal static bool building;
         static float fixedAccumulator;
-        public static int frameCount;
+        static int frameCount;
         /// <summary>Exceptions thrown by scripts; the engine logs them and goes on, as Unity does.</summary>
         public static readonly List<Exception> errors = new List<Exception>();
 

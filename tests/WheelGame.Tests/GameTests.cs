@@ -38,30 +38,22 @@ namespace WheelGame.Tests
         [Fact]
         public void BankruptThenSkipLosesTheMoneyAndPassTheTurnKeepsIt()
         {
-            Start();
-            Game("THE TEST");
-            Guess("300", "T");
-            WaitUntil(() => Code.UserMoney1 == 900 && Code.WheelTrn.WheelLock);
-            Wait(2);
-            Spin("Pass");
-            Wait(1);
-            Assert.True(Obj("Game/BottomBar/Joker/BtnRespin").GetComponent<Button>().enabled);
-            Assert.False(Obj("Game/BottomBar/Joker/BtnSolve").GetComponent<Button>().enabled);
-            Do("Game/GameCode GameCode.BtnSkip");
-            Assert.Equal(2, Code.UserOrder);
-            Assert.Equal(900, (int)Code.UserMoney1);
-
-            Start();
-            Game("THE TEST");
-            Guess("300", "T");
-            WaitUntil(() => Code.UserMoney1 == 900 && Code.WheelTrn.WheelLock);
-            Wait(2);
-            Spin("Bankrupt");
-            Wait(1);
-            Assert.True(Obj("Game/BottomBar/Joker/BtnJoker").GetComponent<Button>().enabled);
-            Do("Game/GameCode GameCode.BtnSkip");
-            Assert.Equal(0, (int)Code.UserMoney1);
-            Assert.Equal(2, Code.UserOrder);
+            foreach (string slice in new[] { "Pass", "Bankrupt" })
+            {
+                Start();
+                Game("THE TEST");
+                Guess("300", "T");
+                WaitUntil(() => Code.UserMoney1 == 900 && Code.WheelTrn.WheelLock);
+                Wait(2);
+                Spin(slice);
+                Wait(1);
+                Assert.True(Obj("Game/BottomBar/Joker/BtnRespin").GetComponent<Button>().enabled);
+                Assert.False(Obj("Game/BottomBar/Joker/BtnSolve").GetComponent<Button>().enabled);
+                Assert.Equal(slice == "Bankrupt", Obj("Game/BottomBar/Joker/BtnJoker").GetComponent<Button>().enabled);
+                Do("Game/GameCode GameCode.BtnSkip");
+                Assert.Equal(2, Code.UserOrder);
+                Assert.Equal(slice == "Pass" ? 900 : 0, (int)Code.UserMoney1);
+            }
             NoErrors();
         }
 
