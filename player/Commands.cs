@@ -62,7 +62,8 @@ namespace Player
             return slash < 0 ? root : root.transform.Find(path.Substring(slash + 1)).gameObject;
         }
 
-        /// <summary>"path Component.Method [argument]", as a button's click calls it.</summary>
+        /// <summary>"path Component.Method [arguments]", as a button's click calls it. A button
+        /// that is off, the target's own or the one that delivers the handler, takes no tap.</summary>
         static string Call(List<string> words)
         {
             if (words.Count < 2 || !words[1].Contains(".")) throw new ArgumentException("unknown command: " + words[0]);
@@ -74,14 +75,20 @@ namespace Player
             if (component == null) throw new ArgumentException("no component " + parts[0] + " on " + words[0]);
             MethodInfo method = null;
             foreach (MethodInfo m in component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
-                if (m.Name == parts[1] && m.GetParameters().Length == (words.Count > 2 ? 1 : 0)) method = m;
-            if (method == null) throw new ArgumentException("no method " + words[1]);
+                if (m.Name == parts[1] && m.GetParameters().Length == words.Count - 2) method = m;
+            if (method == null) throw new ArgumentException("no method " + words[1] + " with " + (words.Count - 2) + " arguments");
             if (Array.IndexOf(Scenes.PurchaseHandlers, parts[1]) >= 0) throw new ArgumentException("a purchase goes through its IAPButton");
-            object[] args = new object[method.GetParameters().Length];
-            if (args.Length == 1)
+            Button[] own = target.GetComponents<Button>();
+            string handler = string.Join(" ", words.GetRange(1, words.Count - 1)), path;
+            Button button = own.Length > 0 ? own[0] : Scenes.Buttons.TryGetValue(handler, out path) ? Resolve(path).GetComponent<Button>() : null;
+            if (button != null && !(button.enabled && button.interactable)) return "refused: the button " + button.name + " is off";
+            ParameterInfo[] parameters = method.GetParameters();
+            object[] args = new object[parameters.Length];
+            for (int i = 0; i < args.Length; i++)
             {
-                Type type = method.GetParameters()[0].ParameterType;
-                args[0] = type == typeof(int) ? int.Parse(words[2]) : type == typeof(GameObject) ? (object)Resolve(words[2]) : words[2];
+                Type type = parameters[i].ParameterType;
+                string word = words[i + 2];
+                args[i] = type == typeof(int) ? int.Parse(word) : type == typeof(bool) ? bool.Parse(word) : type == typeof(GameObject) ? (object)Resolve(word) : word;
             }
             try { method.Invoke(component, args); }
             catch (TargetInvocationException e) { Engine.Log(e.InnerException); }
@@ -116,7 +123,7 @@ namespace Player
                 if (c is Text text) sb.Append(" text=\"" + text.text + "\"" + (text.enabled ? "" : "(off)"));
                 else if (c is Image image) sb.Append(" fill=" + image.fillAmount.ToString(CultureInfo.InvariantCulture));
                 else if (c is Animator anim && anim.state != string.Empty) sb.Append(" anim=" + anim.state);
-                else if (c is Button button) sb.Append(" button=" + (button.enabled ? "on" : "off"));
+                else if (c is Button button) sb.Append(" button=" + (button.enabled && button.interactable ? "on" : "off"));
             }
             sb.Append('\n');
             foreach (Transform child in t) sb.Append(Show(child, depth + 1));

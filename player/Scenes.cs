@@ -3,6 +3,7 @@
 // components need and the initial states the code relies on. Everything else comes from the
 // stand-in's lenient Transform.Find.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using UnityEngine.UI;
@@ -18,6 +19,24 @@ namespace Player
         /// <summary>Run by the billing store's answer, never by a tap.</summary>
         public static readonly string[] PurchaseHandlers = { "BtnComplated1", "BtnComplated2", "BtnComplated3",
             "BtnComplated4", "BtnComplated5", "BtnComplated6", "Btn200GemsBuy" };
+        /// <summary>Handlers that a button on another object delivers, a button whose state the
+        /// scripts set: a tap on the handler is refused while that button is off.</summary>
+        public static readonly Dictionary<string, string> Buttons = new Dictionary<string, string>
+        {
+            { "GameCode.BtnVowel", "Game/BottomBar/Joker/BtnVowel" },
+            { "GameCode.BtnJoker", "Game/BottomBar/Joker/BtnJoker" },
+            { "GameCode.BtnRespin", "Game/BottomBar/Joker/BtnRespin" },
+            { "GameCode.BtnRandom", "Game/BottomBar/Joker/BtnRandom" },
+            { "BottomBar.JokerMove2 1", "Game/BottomBar/Joker/BtnSolve" },
+            { "GameCode.BtnLucky", "Game/LuckyPopUp/Lucky/BtnGreen" },
+            { "StorePop.BtnVideo", "Game/Store/LstVw/Content/Video/Btn" },
+            { "PackMenu.BtnFacebook", "Game/JoinPopUp/List/ListGrup/FbLike/Btn" },
+            { "PackMenu.BtnTwitter", "Game/JoinPopUp/List/ListGrup/Twitter/Btn" },
+            { "PackMenu.BtnYoutube", "Game/JoinPopUp/List/ListGrup/Youtube/Btn" },
+            { "PackMenu.BtnFbLogin", "Game/JoinPopUp/List/ListGrup/FbLogin/Btn" },
+            { "PackMenu.BtnVideo", "Game/JoinPopUp/List/ListGrup/Video/Btn" },
+            { "Store.BtnFbInvite", "StoreGrp/Store/LstVw2/Content/FbDavet/BtnBuy" },
+        };
 
         public static void Register()
         {
@@ -79,6 +98,9 @@ namespace Player
             Add<ScoreCode>(group, "List");
             foreach (string row in new[] { "Jeopardy", "Facebook", "Twitter", "Youtube", "FbLogin", "FbDavet" })
                 At(group, "Store/LstVw2/Content/" + row);
+            // The invite button starts faded and not interactable; a log-in turns it on.
+            Add<Button>(group, "Store/LstVw2/Content/FbDavet/BtnBuy").interactable = false;
+            Add<Text>(group, "Store/LstVw2/Content/FbDavet/BtnBuy/Txt").color = new Color(1, 1, 1, 0.5f);
         }
 
         /// <summary>The in-app items of Game/Store: billing buttons wired as an in-app button is.</summary>
@@ -155,7 +177,16 @@ namespace Player
             text.AlertTxt = At(game, "TextBoard/AlertTxt");
             Robotic robot = Add<Robotic>(game, "P2Monitor");
             Avatars[] avatars = { Add<Avatars>(game, "P1Monitor/Avatar"), Add<Avatars>(game, "P2Monitor/Avatar") };
-            foreach (Avatars avatar in avatars) avatar.GameC = avatar.C = code;
+            foreach (Avatars avatar in avatars)
+            {
+                avatar.GameC = avatar.C = code;
+                Animator mood = avatar.GetComponent<Animator>();
+                foreach (string clip in new[] { "AvUyku", "AvZorlama", "AvKahkaha", "AvSasirma", "AvUzgun", "AvSomurtkan", "AvSikilma", "AvDolar", "AvCool" })
+                {
+                    mood.AddClipEvent(clip, 0, "StateFalse");
+                    mood.AddClipEvent(clip, 2, "StateTrue");
+                }
+            }
             At(game, "P1MoneyBar"); At(game, "P2MoneyBar"); At(game, "P1Name"); At(game, "P2Name");
 
             code.WheelTrn = wheel; code.BottomBr = bar; code.KeyB = keyboard; code.TimeB = time; code.TopQT = table;

@@ -963,6 +963,7 @@ public class GameCode : MonoBehaviour
                     Firebase.Analytics.FirebaseAnalytics.LogEvent("GameAction", "WinLose", "Lose");
                 }
                 ObscuredPrefs.SetInt("KaybetmeOrani", ObscuredPrefs.GetInt("KaybetmeOrani") + 1);
+                ((Text)GameObject.Find("GameEnd").transform.Find("Middle").Find("GemTxt").GetComponent<Text>()).text = "" + ObscuredPrefs.GetInt("Gem");
                 ((Text)GameObject.Find("GameEnd").transform.Find("Top").Find("Board").Find("Txt").GetComponent<Text>()).text = ""+SharedCls.LangStr[28];
                 ((Text)GameObject.Find("GameEnd").transform.Find("Middle").Find("Item1").Find("Title").GetComponent<Text>()).text = ObscuredPrefs.GetInt("OynanmaSayisi").ToString()+"/ 600";
                 ((Image)GameObject.Find("GameEnd").transform.Find("Middle").Find("GemBar").Find("Progress").GetComponent<Image>()).fillAmount = 0;
@@ -1534,7 +1535,7 @@ public class GameCode : MonoBehaviour
     }
     public bool RandomJokerIzin()
     {
-        bool kontrol = true;
+        bool kontrol = false;
         string hecelerim = "B,C,D,F,G,H,J,K,L,M,N,P,Q,R,S,T,V,W,X,Y,Z";
         if (SharedCls.Lang == "ENG")
         {

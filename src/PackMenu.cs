@@ -59,6 +59,11 @@ public class PackMenu : MonoBehaviour {
 		// it; the shown OnDestroy removes only the ads handler.
 		SharedCls.FaceEvent += FbEvent;
 
+		// The settings must be read after SetLang, because SubSettingsSet only switches the
+		// BtnKapat and BtnAc children that SetLang leaves alone.
+		SetLang ();
+		SubSettingsSet ();
+		SetPackItem ();
 		// State 1 means the menu should go straight into a game. The flag is cleared so the next
 		// load shows the menu normally.
 		if (SharedCls.PackageScreenState == 1) {
@@ -68,12 +73,6 @@ public class PackMenu : MonoBehaviour {
 		else {
 			GameObject.Find ("Game").transform.Find("Bg2").gameObject.SetActive (false);
 		}
-
-		// The settings must be read after SetLang, because SubSettingsSet only switches the
-		// BtnKapat and BtnAc children that SetLang leaves alone.
-		SetLang ();
-		SubSettingsSet ();
-		SetPackItem ();
 		StartCoroutine (GemProgressAnim ());
 		GemBar.transform.Find ("Txt").GetComponent<Text> ().text = SharedCls.Gem + "";
 		// Each social reward already claimed (flag 1 in PlayerPrefs) shows its row as done with a
@@ -460,6 +459,8 @@ public class PackMenu : MonoBehaviour {
 			int rand = UnityEngine.Random.Range (1, 13);
 			SharedCls.PlayPackName = "PackName" + rand;
 			SharedCls.PlayPackIndex = rand;
+			SharedCls.PlayMaxQuest = GameObject.Find("Game").transform.Find ("GamePack").Find("ItemList").Find ("PackItem" + rand).GetComponent<PackItem>().MaxQuest;
+			SharedCls.PlayQuestCount = GameObject.Find("Game").transform.Find ("GamePack").Find("ItemList").Find ("PackItem" + rand).GetComponent<PackItem>().QuestCount;
 			SharedCls.PlayPackData = PlayerPrefs.GetString ("PackData" + SharedCls.PlayPackIndex);
 			SharedCls.GetPackOneQuest ();
 			// Menu music is muted before the wheel scene loads, because the music object lasts

@@ -84,6 +84,7 @@ public class Robotic : MonoBehaviour
         }
         ObscuredPrefs.SetInt("OynanmaSayisi", ObscuredPrefs.GetInt("OynanmaSayisi") + 1);
         ObscuredPrefs.SetInt("KaybetmeOrani", ObscuredPrefs.GetInt("KaybetmeOrani") + 1);
+        GameObject.Find("GameEnd").transform.Find("Middle").Find("GemTxt").GetComponent<Text>().text = "" + ObscuredPrefs.GetInt("Gem");
         GameObject.Find("GameEnd").transform.Find("Top").Find("Board").Find("Txt").GetComponent<Text>().text = "" + SharedCls.LangStr[28];
         GameObject.Find("GameEnd").transform.Find("Middle").Find("Item1").Find("Title").GetComponent<Text>().text = ObscuredPrefs.GetInt("OynanmaSayisi").ToString() + "/ 600";
         GameObject.Find("GameEnd").transform.Find("Middle").Find("Item2").Find("Value").GetComponent<Text>().text = "" + ObscuredPrefs.GetInt("ToplamPara");

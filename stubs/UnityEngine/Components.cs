@@ -26,7 +26,7 @@ namespace UnityEngine
             float before = stateTime;
             stateTime += Time.deltaTime;
             foreach ((string s, float t, string m) in events.ToArray())
-                if (s == state && before < t && stateTime >= t) gameObject.SendMessage(m);
+                if (s == state && before <= t && stateTime > t) gameObject.SendMessage(m);
         }
     }
 

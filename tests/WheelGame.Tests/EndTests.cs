@@ -41,6 +41,7 @@ namespace WheelGame.Tests
         {
             Start();
             PlayerPrefs.SetInt("RobotLevel", 3);
+            ObscuredPrefs.SetInt("GemMoney", 2500);
             Game("THE TEST");
             Cheat("kaybet");
             WaitUntil(() => Code.GameEnded);
@@ -52,6 +53,9 @@ namespace WheelGame.Tests
             Assert.Equal(1, ObscuredPrefs.GetInt("OynanmaSayisi"));
             Do("Game/GameCode GameCode.BtnVideo");
             Assert.Equal(11, Gems);
+            WaitUntil(() => Text("GameEnd/Middle/MoneyTxt") == "$0");
+            Assert.Equal("11", Text("GameEnd/Middle/GemTxt"));
+            Assert.Equal(2500, ObscuredPrefs.GetInt("GemMoney"));
             NoErrors();
         }
 
@@ -59,6 +63,7 @@ namespace WheelGame.Tests
         public void NextAsksForARatingThenPlaysOnAndHomeReturnsToTheMenu()
         {
             Start();
+            for (int i = 2; i <= 12; i++) PlayerPrefs.SetString("PackData" + i, (i + 1) + "|0||0:0");
             Game("THE TEST");
             Win(100);
             Do("Game/GameCode GameCode.BtnNext");
@@ -67,6 +72,7 @@ namespace WheelGame.Tests
             Assert.Equal("PopUpGit", Anim("Game/RatePopUp"));
             Do("Game/GameCode GameCode.BtnNext");
             Assert.Equal("WheelPlay", Do("scene"));
+            Assert.Equal(SharedCls.PlayPackIndex == 1 ? 2 : SharedCls.PlayPackIndex + 1, (int)SharedCls.PlayQuestCount);
             Assert.False(Code.GameEnded);
             Win(100);
             Do("Game/GameCode GameCode.BtnHome");
@@ -108,6 +114,7 @@ namespace WheelGame.Tests
             float x = title.localPosition.x;
             Wait(1);
             Assert.True(title.localPosition.x < x);
+            WaitUntil(() => Anim("Game/P1Monitor/Avatar") == "AvGulme" || Anim("Game/P1Monitor/Avatar") == "AvSarki", 8);
             Cheat("puan:10000");
             Wait(1);
             Assert.True(Obj("Game/Confetti").transform.Cast<Transform>().Count() > 10);

@@ -37,9 +37,11 @@ namespace WheelGame.Tests
         {
             Start();
             for (int i = 0; i < 12; i++) SharedCls.DavetListesi.Add("friend" + i);
+            Assert.StartsWith("refused", Do("StoreGrp/Store Store.BtnFbInvite"));
+            Do("Game/Code PackMenu.BtnFbLogin");
             Do("StoreGrp/Store Store.BtnFbInvite");
             Wait(1);
-            Assert.Equal(20, Gems);
+            Assert.Equal(22, Gems);
             Assert.Equal(2, PlayerPrefs.GetInt("InviteCount"));
             Assert.Equal(0.2f, Obj("StoreGrp/Store/LstVw2/Content/FbDavet/Ico (2)").transform.localScale.x, 3);
             NoErrors();

@@ -107,7 +107,7 @@ namespace WheelGame.Tests
         }
 
         [Fact]
-        public void TheRandomLetterPicksAConsonantStandingOnlyInTheLastBox()
+        public void TheRandomLetterPicksAConsonantStandingOnlyInTheLastBoxAndIsOffWithNoneLeft()
         {
             Start();
             Game("AE".PadRight(39) + "Z");
@@ -117,6 +117,16 @@ namespace WheelGame.Tests
             Assert.Equal(6, Gems);
             WaitUntil(() => Obj("Game/TopQTable/LBox40").GetComponent<LBox>().OpenBox);
             Assert.Equal(500, (int)Code.UserMoney1);
+
+            Start();
+            Game("TT");
+            Guess("300", "T");
+            WaitUntil(() => Code.UserMoney1 == 600 && Code.WheelTrn.WheelLock);
+            Wait(2);
+            Spin("500");
+            Wait(1);
+            Assert.False(Obj("Game/BottomBar/Joker/BtnRandom").GetComponent<Button>().enabled);
+            Assert.StartsWith("refused", Do("Game/GameCode GameCode.BtnRandom"));
             NoErrors();
         }
 
@@ -159,6 +169,7 @@ namespace WheelGame.Tests
             WaitUntil(() => Code.GameEnded);
             Wait(3);
             Assert.Equal("YOU LOSE", Text("GameEnd/Top/Board/Txt"));
+            Assert.Equal("12", Text("GameEnd/Middle/GemTxt"));
             Assert.Equal(1, ObscuredPrefs.GetInt("KaybetmeOrani"));
             Do("StoreGrp/List ScoreCode.SkorListGetir");
             Assert.Equal("1", Text("StoreGrp/List/ListVw/List/Player/WL/G"));

@@ -45,12 +45,15 @@ namespace WheelGame.Tests
         }
 
         [Fact]
-        public void QuickPlayOpensARandomPackUntilSixHundredGames()
+        public void QuickPlayOpensARandomPackWithItsProgressUntilSixHundredGames()
         {
             Start();
+            for (int i = 1; i <= 12; i++) PlayerPrefs.SetString("PackData" + i, (i + 1) + "|0||0:0");
+            Start(keepPrefs: true);
             Do("Game/Code PackMenu.BtnPlay");
             Assert.Equal("WheelPlay", Do("scene"));
-            Assert.InRange((int)SharedCls.PlayPackIndex, 1, 12);
+            Assert.Equal(SharedCls.PlayPackIndex + 1, (int)SharedCls.PlayQuestCount);
+            Assert.Equal(50, (int)SharedCls.PlayMaxQuest);
             ObscuredPrefs.SetInt("OynanmaSayisi", 600);
             Start(keepPrefs: true);
             Do("Game/Code PackMenu.BtnPlay");
@@ -80,6 +83,7 @@ namespace WheelGame.Tests
         {
             Start();
             Do("Game/Code PackMenu.BtnTwitter");
+            Assert.StartsWith("refused", Do("Game/Code PackMenu.BtnTwitter"));
             Do("Game/Code PackMenu.BtnJeopardy");
             Do("Game/Code PackMenu.BtnVideo");
             Assert.Equal(10 + 5 + 10 + 2, Gems);
@@ -115,7 +119,7 @@ namespace WheelGame.Tests
         public void NotificationBannersShowOnlyWhileInGameNotificationsAreOn()
         {
             Start();
-            Obj("Game/Code").GetComponent<PackMenu>().TopBildirimGel("1", "2", 0, "x|Ann");
+            Do("Game/Code PackMenu.TopBildirimGel 1 2 0 \"x|Ann\"");
             Assert.Equal("Ann sent you a message", Text("Game/SeritBildirim/Txt"));
             Assert.Equal("SeritBildirimGel", Anim("Game/SeritBildirim"));
             Do("Game/Code PackMenu.YesilSeritBildirimGel 0");

@@ -49,6 +49,9 @@ namespace WheelGame.Tests
             Assert.Equal(900, (int)Code.UserMoney1);
             WaitUntil(() => Obj("Game/TopQTable/LBox8").GetComponent<LBox>().OpenBox);
             Assert.Equal(1, Code.UserOrder);
+            Guess("500", "T");
+            Wait(5);
+            Assert.Equal(900, (int)Code.UserMoney1);
             NoErrors();
         }
     }
