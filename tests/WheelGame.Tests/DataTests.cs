@@ -29,7 +29,7 @@ namespace WheelGame.Tests
             for (int pack = 1; pack <= 12; pack++)
             {
                 string[] lines = File.ReadAllText(Path.Combine(src, "Resources", "Question", "PACK" + lang + pack + ".txt")).Split('\n');
-                Assert.InRange(lines.Length, 3, 5);
+                Assert.Equal(50, lines.Distinct().Count());
                 Assert.Single(lines.Select(l => l.Split('|')[0]).Distinct());
                 foreach (string line in lines)
                 {

@@ -45,6 +45,28 @@ namespace WheelGame.Tests
         }
 
         [Fact]
+        public void APackPlaysItsFiftyPuzzlesEachOnce()
+        {
+            Start();
+            ObscuredPrefs.SetInt("RateKontrol", 1);
+            PlayerPrefs.SetInt("GameTutorial", 1);
+            System.Collections.Generic.HashSet<int> played = new System.Collections.Generic.HashSet<int>();
+            for (int game = 0; game < 50; game++)
+            {
+                Do("Game/GamePack/ItemList/PackItem1 PackItem.BtnPack");
+                Assert.True(played.Add(SharedCls.PlayPackQuestIndex));
+                Do("Game/Code PackMenu.SahneYukle WheelPlay");
+                Wait(5);
+                Cheat("kaybet");
+                WaitUntil(() => Code.GameEnded);
+                Wait(1);
+                Do("Game/GameCode GameCode.BtnHome");
+            }
+            Assert.True(Obj("Game/GamePack/ItemList/PackItem1/Completed").activeSelf);
+            NoErrors();
+        }
+
+        [Fact]
         public void QuickPlayOpensARandomPackWithItsProgressUntilSixHundredGames()
         {
             Start();
