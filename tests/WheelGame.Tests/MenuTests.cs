@@ -105,10 +105,11 @@ namespace WheelGame.Tests
         {
             Start();
             Do("Game/Code PackMenu.BtnTwitter");
-            Assert.StartsWith("refused", Do("Game/Code PackMenu.BtnTwitter"));
+            Do("Game/Code PackMenu.BtnFacebook");
+            Assert.StartsWith("refused", Do("Game/Code PackMenu.BtnFacebook"));
             Do("Game/Code PackMenu.BtnJeopardy");
             Do("Game/Code PackMenu.BtnVideo");
-            Assert.Equal(10 + 5 + 10 + 2, Gems);
+            Assert.Equal(10 + 5 + 5 + 10 + 2, Gems);
             Assert.Equal("PopUpGel", Anim("Game/GemPopUp"));
             Assert.False(Obj("Game/JoinPopUp/List/ListGrup/Twitter/Btn").GetComponent<Button>().enabled);
             Start(keepPrefs: true);
