@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.UI;
@@ -50,7 +51,7 @@ namespace WheelGame.Tests
             Start();
             ObscuredPrefs.SetInt("RateKontrol", 1);
             PlayerPrefs.SetInt("GameTutorial", 1);
-            System.Collections.Generic.HashSet<int> played = new System.Collections.Generic.HashSet<int>();
+            HashSet<int> played = new HashSet<int>();
             for (int game = 0; game < 50; game++)
             {
                 Do("Game/GamePack/ItemList/PackItem1 PackItem.BtnPack");
