@@ -85,9 +85,12 @@ public class Confetti : MonoBehaviour {
         // Example: a spawn at y = 857 travels 1697 units, so at 400 per second fracJourney reaches
         // 1 after about 4.2 seconds.
         float fracJourney = distCovered / journeyLength;
-        // Lerp clamps fracJourney to 1, so the piece stays at the end point after arriving;
-        // nothing here destroys it.
+        // Lerp clamps fracJourney to 1, so the piece stops at the end point and is destroyed there.
         transform.localPosition = Vector3.Lerp(startMarker, endMarker, fracJourney);
+        if (fracJourney >= 1)
+        {
+            Destroy(gameObject);
+        }
 
 		transform.Rotate(Vector3.forward * RotateSpeed * Time.deltaTime);
     }

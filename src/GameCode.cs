@@ -58,7 +58,7 @@ public class GameCode : MonoBehaviour
     {
         Canvas = GameObject.Find("Game");
         StoreGrp = GameObject.Find("StoreGrp").gameObject;
-        if (ObscuredPrefs.HasKey("RateIstenilen"))
+        if (!ObscuredPrefs.HasKey("RateIstenilen"))
         {
             ObscuredPrefs.SetInt("RateIstenilen", 3);
         }
@@ -180,7 +180,7 @@ public class GameCode : MonoBehaviour
                 if (Application.platform == RuntimePlatform.Android)
                 {
                     SharedCls.googleAnalytics.LogEvent("Reward", "PopUp", "Closed", 1);
-                    Firebase.Analytics.FirebaseAnalytics.LogEvent("Reward", "PopUp", "Complate");
+                    Firebase.Analytics.FirebaseAnalytics.LogEvent("Reward", "PopUp", "Closed");
                 }
                 GameEndMoneyAnim(Win);
             }
@@ -365,9 +365,9 @@ public class GameCode : MonoBehaviour
             GameObject.Find("Sound").transform.Find("Button").GetComponent<AudioSource>().Play();
             if (param == "Enter")
             {
-                enterbasildi = true;
                 if (CheckWord())
                 {
+                    enterbasildi = true;
                     GameObject.Find("BottomBar").GetComponent<BottomBar>().KeyboardMove2();
                     StartCoroutine(GameEnd(1));
                 }
@@ -997,6 +997,7 @@ public class GameCode : MonoBehaviour
                 if (Robot.RobotLevel > 1)
                 {
                     Robot.RobotLevel--;
+                    PlayerPrefs.SetInt("RobotLevel", Robot.RobotLevel);
                 }
             }
         }
@@ -1011,7 +1012,7 @@ public class GameCode : MonoBehaviour
     {
         ((Text)GameObject.Find("GameEnd").transform.Find("Middle").Find("MoneyTxt").GetComponent<Text>()).text = "" + (SharedCls.GemMoney + UserMoney1);
         ((Text)GameObject.Find("GameEnd").transform.Find("Middle").Find("Item2").Find("Value").GetComponent<Text>()).text = "$"+string.Format("{0:0,0}", ObscuredPrefs.GetInt("ToplamPara")- (SharedCls.GemMoney + UserMoney1));
-        float OlmasiGerekenKonum = ObscuredPrefs.GetInt("OynanmaSayisi") /600f;
+        float OlmasiGerekenKonum = Mathf.Clamp(ObscuredPrefs.GetInt("OynanmaSayisi") /600f, 0f, 1f);
         while (OlmasiGerekenKonum != ((Image)GameObject.Find("GameEnd").transform.Find("Middle").Find("Item1").Find("ImgDoluBar").GetComponent<Image>()).fillAmount)
         {
             ((Image)GameObject.Find("GameEnd").transform.Find("Middle").Find("Item1").Find("ImgDoluBar").GetComponent<Image>()).fillAmount += 0.001f;

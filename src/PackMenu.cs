@@ -55,8 +55,8 @@ public class PackMenu : MonoBehaviour {
 			Destroy (GameObject.Find ("Music").gameObject);
 			SharedCls.Muzik.name = "Music";
 		}
-		// The handler is added on every Start and is only removed here if something else removes
-		// it; the shown OnDestroy removes only the ads handler.
+		// The handler is added on every Start and removed in OnDestroy, so a reloaded menu does
+		// not leave handlers of the destroyed one on the static event.
 		SharedCls.FaceEvent += FbEvent;
 
 		// The settings must be read after SetLang, because SubSettingsSet only switches the
@@ -133,6 +133,7 @@ public class PackMenu : MonoBehaviour {
 
 	void OnDestroy(){
 		GameObject.Find( "NAds").GetComponent<NAds >().NAdsEvents -= NAdsEvents;
+		SharedCls.FaceEvent -= FbEvent;
 	}
 
 
@@ -215,8 +216,7 @@ public class PackMenu : MonoBehaviour {
 	/// progress.
 	/// </summary>
 	void SetPackItem(){
-		// Until the language table is loaded, the method calls itself again right away, with no
-		// wait in between.
+		// Until the language table is loaded, the method tries again a moment later.
 		if (SharedCls.Lang != null && SharedCls.LangStr [0] != null) {
 			GameObject.Find("Game").transform.Find ("GamePack").Find("ItemList").Find ("PackItem1").GetComponent<PackItem>().PackName = "" + SharedCls.LangStr [37] + " 1";
 			GameObject.Find("Game").transform.Find ("GamePack").Find("ItemList").Find ("PackItem2").GetComponent<PackItem>().PackName = "" + SharedCls.LangStr [37] + " 2";
@@ -357,7 +357,7 @@ public class PackMenu : MonoBehaviour {
 				GameObject.Find("Game").transform.Find ("GamePack").Find("ItemList").Find ("PackItem12").GetComponent<PackItem>().Locked ();
 			}
 		} else
-			SetPackItem ();
+			Invoke ("SetPackItem", 0.1f);
 	}
 
 

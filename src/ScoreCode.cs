@@ -73,6 +73,7 @@ public class ScoreCode : MonoBehaviour
         form.AddField("Level", pLevel);
         WWW www = new WWW("http://scores.example/Service/GameScore/GameScore.aspx", form);
         yield return www;
+        LoadingPopUp.active = false;
         if (www.error == null)
         {
             print(www.text);
@@ -110,7 +111,7 @@ public class ScoreCode : MonoBehaviour
         WWW www = new WWW("http://scores.example/Service/GameScore/GameScore.aspx", form);
         yield return www;
         Debug.Log(www.text);
-        if (www.error == null)
+        if (www.error == null && www.text.Split(':').Length > 2)
         {
             print(www.text + " - " + pFaceId);
             Debug.Log(SharedCls.FaceName);

@@ -99,6 +99,7 @@ public class SharedCls
             {
                 StreamReader Txtm = new StreamReader(Yolum);
                 pText = Txtm.ReadToEnd();
+                Txtm.Close();
             }
         }
         else
@@ -202,6 +203,7 @@ public class SharedCls
             {
                 StreamReader Txtm = new StreamReader(Yolum);
                 pText = Txtm.ReadToEnd();
+                Txtm.Close();
             }
         }
         else

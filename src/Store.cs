@@ -91,12 +91,19 @@ public class Store : MonoBehaviour
         _isInitialized = true;
     }
 
+    void OnDestroy()
+    {
+        SharedCls.FaceEvent -= FbEvent;
+        SharedCls.FaceInviteEvent -= FbInviteEvent;
+    }
+
     void FbEvent(string pStr)
     {
         // The login reward is granted only after BtnFbLogin set Bekliyorum. Login events raised
         // from anywhere else in the game give no gems.
         if (pStr == "Login" && Bekliyorum)
         {
+            Bekliyorum = false;
             // The language entry is split at '?' into two lines. It must contain a '?', or index 1
             // is out of range.
             GameObject.Find("StoreGrp").transform.Find("PopUpList").Find("Txt").GetComponent<Text>().text = SharedCls.LangStr[52].Split('?')[0] + "\n" + SharedCls.LangStr[52].Split('?')[1];
@@ -254,6 +261,7 @@ public class Store : MonoBehaviour
             // gives a = 2, adds 20 gems and leaves 3.
             int a = Mathf.FloorToInt(SharedCls.InviteCount / 10f);
             SharedCls.Gem = SharedCls.Gem + (a * 10);
+            ObscuredPrefs.SetInt("GemGain", ObscuredPrefs.GetInt("GemGain") + (a * 10));
             // The remainder below ten is saved so that partial progress carries over to later
             // invites.
             SharedCls.InviteCount = SharedCls.InviteCount % 10;
@@ -412,7 +420,7 @@ public class Store : MonoBehaviour
     /// </summary>
     public void BtnFace()
     {
-        StopCoroutine(BgKapat());
+        StopCoroutine("BgKapat");
         GameObject.Find("StoreGrp").transform.Find("PopUpBg").gameObject.SetActive(true);
         GameObject.Find("StoreGrp").transform.Find("PopUp3").GetComponent<Animator>().enabled = true;
         GameObject.Find("StoreGrp").transform.Find("PopUp3").GetComponent<Animator>().Play("PopUpAnimasyon");
@@ -430,6 +438,6 @@ public class Store : MonoBehaviour
     public void BtnPopUp3Close()
     {
         GameObject.Find("StoreGrp").transform.Find("PopUp3").GetComponent<Animator>().Play("PopUpAnimasyon2");
-        StartCoroutine(BgKapat());
+        StartCoroutine("BgKapat");
     }
 }

@@ -113,7 +113,7 @@ public class WheelTurns : MonoBehaviour
         {
             MouseDown = MouseObjDetect();
 
-            Vector3 diff = Input.mousePosition;
+            Vector3 diff = Camera.main.ScreenToWorldPoint(Input.mousePosition) - transform.position;
 
             angleOffset = (Mathf.Atan2(transform.right.y, transform.right.x) - Mathf.Atan2(diff.y, diff.x)) * Mathf.Rad2Deg;
 
@@ -143,7 +143,7 @@ public class WheelTurns : MonoBehaviour
 
         if (MouseDown == true)
         {
-            Vector3 diff = Input.mousePosition;
+            Vector3 diff = Camera.main.ScreenToWorldPoint(Input.mousePosition) - transform.position;
             float rotateDegree = Mathf.Atan2(diff.y, diff.x) * Mathf.Rad2Deg;
 
             transform.eulerAngles = new Vector3(0, 0, rotateDegree + angleOffset);

@@ -164,6 +164,7 @@ namespace UnityEngine
         internal float waitUntil;
         internal int resumeFrame;
         internal Coroutine waitFor;
+        internal string method;
     }
 
     public class MonoBehaviour : Behaviour
@@ -174,6 +175,17 @@ namespace UnityEngine
             Engine.coroutines.Add(co);
             Engine.Step(co);
             return co;
+        }
+        public Coroutine StartCoroutine(string methodName)
+        {
+            Coroutine co = StartCoroutine((IEnumerator)Engine.Call(this, methodName));
+            co.method = methodName;
+            return co;
+        }
+        public void StopCoroutine(string methodName)
+        {
+            foreach (Coroutine co in Engine.coroutines)
+                if (co.owner == this && co.method == methodName) co.done = true;
         }
         public void StopCoroutine(IEnumerator routine)
         {

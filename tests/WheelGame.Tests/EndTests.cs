@@ -21,10 +21,11 @@ namespace WheelGame.Tests
         public void AWinSavesProgressAndTheRewardVideoTurnsMoneyIntoGemsAtTenThousand()
         {
             Start();
+            ObscuredPrefs.SetInt("OynanmaSayisi", 600);
             Game("THE TEST");
             Win(25000);
             Assert.Equal("YOU WIN", Text("GameEnd/Top/Board/Txt"));
-            Assert.Equal("1/ 600", Text("GameEnd/Middle/Item1/Title"));
+            Assert.Equal("601/ 600", Text("GameEnd/Middle/Item1/Title"));
             Assert.Equal("2|25000|" + SharedCls.PlayPackQuestIndex + "|1:0", PlayerPrefs.GetString("PackData1"));
             Assert.Equal(2, PlayerPrefs.GetInt("RobotLevel"));
             Assert.Equal("PopUpGel", Anim("Game/RewardPopUp"));
@@ -64,6 +65,7 @@ namespace WheelGame.Tests
         {
             Start();
             for (int i = 2; i <= 12; i++) PlayerPrefs.SetString("PackData" + i, (i + 1) + "|0||0:0");
+            ObscuredPrefs.SetInt("RateGirisKontrol", 3);
             Game("THE TEST");
             Win(100);
             Do("Game/GameCode GameCode.BtnNext");

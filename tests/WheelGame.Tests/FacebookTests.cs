@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using static WheelGame.Tests.Play;
@@ -11,7 +14,14 @@ namespace WheelGame.Tests
         public void TheFirstLogInFromTheMenuGivesTwoGemsOnce()
         {
             Start();
-            Do("Game/Code PackMenu.BtnFbLogin");
+            Game("THE TEST");
+            Do("Game/GameCode GameCode.BtnHome");
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try { Do("Game/Code PackMenu.BtnFbLogin"); }
+            finally { Console.SetOut(console); }
+            Assert.Single(Regex.Matches(output.ToString(), "Login çalıştı"));
             Assert.Equal(12, Gems);
             Assert.Equal("Player", SharedCls.FaceName);
             Assert.True(Obj("Game/GamePack/Top/UserBar/UserWin/Mask/FImg").GetComponent<UnityEngine.UI.Image>().enabled);
@@ -29,6 +39,8 @@ namespace WheelGame.Tests
             Assert.Equal(14, Gems);
             Wait(0.1f);
             foreach (Transform row in Obj("StoreGrp/Store/LstVw2/Content").transform) Assert.NotEqual("FbLogin", row.name);
+            SharedCls.FbLogin();
+            Assert.Equal(14, Gems);
             NoErrors();
         }
 

@@ -131,6 +131,23 @@ namespace WheelGame.Tests
         }
 
         [Fact]
+        public void WithEveryConsonantPressedTheSpinOffersNoLetter()
+        {
+            Start();
+            Game("BCD FGH JKL MNP QRS TVW XYZ A");
+            foreach (char letter in "BCDFGHJKLMNPQRSTVWXYZ")
+            {
+                Guess("300", letter.ToString());
+                WaitUntil(() => Code.WheelTrn.WheelLock);
+                Wait(2);
+            }
+            Spin("300");
+            Wait(1);
+            Assert.False(Obj("Game/BottomBar/Joker/TopJoker").activeSelf);
+            NoErrors();
+        }
+
+        [Fact]
         public void ARightSolveWinsAndAWrongOnePassesTheTurn()
         {
             Start();
@@ -151,6 +168,21 @@ namespace WheelGame.Tests
             Wait(5);
             Assert.Equal(2, Code.UserOrder);
             Assert.False(Code.GameEnded);
+
+            Start();
+            Game("TAT");
+            Do("Game/BottomBar BottomBar.JokerMove2 1");
+            Wait(1);
+            Do("Game/GameCode GameCode.BtnSolve");
+            Do("Game/BottomBar/Keyboard/Grd/Enter KeyBox.ClickPress");
+            WaitUntil(() => Code.UserOrder == 1 && Code.WheelTrn.WheelLock);
+            Wait(2);
+            Do("Game/BottomBar BottomBar.JokerMove2 1");
+            Wait(1);
+            Do("Game/GameCode GameCode.BtnSolve");
+            foreach (string letter in new[] { "T", "A", "T" }) { Do("Game/BottomBar/Keyboard/Grd/" + letter + " KeyBox.ClickPress"); Wait(0.2f); }
+            Wait(10);
+            Assert.Equal("GameEnd", Anim("GameEnd"));
             NoErrors();
         }
 

@@ -115,6 +115,27 @@ namespace WheelGame.Tests
 
         public static void Down() { Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + FreePort()); }
 
+        /// <summary>Points the game at a server that answers every request with an empty body.</summary>
+        public static void Empty()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                while (true)
+                    using (TcpClient c = listener.AcceptTcpClient())
+                    {
+                        StreamReader request = new StreamReader(c.GetStream());
+                        while (request.ReadLine() != string.Empty) { }
+                        byte[] reply = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                        c.GetStream().Write(reply, 0, reply.Length);
+                        c.Client.Shutdown(SocketShutdown.Send);
+                        request.ReadToEnd();
+                    }
+            });
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+        }
+
         static bool Answers(int port)
         {
             try { using (TcpClient c = new TcpClient("127.0.0.1", port)) return true; }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static WheelGame.Tests.Play;
 
@@ -42,7 +43,6 @@ namespace WheelGame.Tests
             Assert.Equal("Player, rank #1", Text("StoreGrp/List/UserBar/TitleTxt"));
             Do("StoreGrp/List ScoreCode.BtnBack");
             Do("Game/GameCode GameCode.BtnHome");
-            Do("Game/GameCode GameCode.BtnHome");
             Do("Game/Code PackMenu.GirisCagir");
             Wait(2);
             Assert.Equal(1, (int)Obj("Game/GamePack/ItemList/PackItem1").GetComponent<PackItem>().Siram);
@@ -58,6 +58,11 @@ namespace WheelGame.Tests
             Do("StoreGrp/List ScoreCode.SkorListGetir");
             Assert.Equal("Player", Text("StoreGrp/List/UserBar/TitleTxt"));
             Assert.False(Obj("StoreGrp/List/ListVw/List/Item1").activeSelf);
+            Assert.False(Obj("StoreGrp/List/Loading").activeSelf);
+            Server.Empty();
+            Obj("StoreGrp/List/UserBar/TitleTxt").GetComponent<Text>().text = string.Empty;
+            Do("StoreGrp/List ScoreCode.SkorListGetir");
+            Assert.Equal("Player", Text("StoreGrp/List/UserBar/TitleTxt"));
             Do("Game/Code PackMenu.BtnPlay");
             Assert.Equal("WheelPlay", Do("scene"));
             NoErrors();
