@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -16,12 +14,7 @@ namespace WheelGame.Tests
             Start();
             Game("THE TEST");
             Do("Game/GameCode GameCode.BtnHome");
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            try { Do("Game/Code PackMenu.BtnFbLogin"); }
-            finally { Console.SetOut(console); }
-            Assert.Single(Regex.Matches(output.ToString(), "Login çalıştı"));
+            Assert.Single(Regex.Matches(Output(() => Do("Game/Code PackMenu.BtnFbLogin")), "Login çalıştı"));
             Assert.Equal(12, Gems);
             Assert.Equal("Player", SharedCls.FaceName);
             Assert.True(Obj("Game/GamePack/Top/UserBar/UserWin/Mask/FImg").GetComponent<UnityEngine.UI.Image>().enabled);

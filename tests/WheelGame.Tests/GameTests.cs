@@ -147,40 +147,37 @@ namespace WheelGame.Tests
             NoErrors();
         }
 
+        /// <summary>SOLVE through the joker bar, then types the keys one by one.</summary>
+        static void Solve(params string[] keys)
+        {
+            Do("Game/BottomBar BottomBar.JokerMove2 1");
+            Wait(1);
+            Do("Game/GameCode GameCode.BtnSolve");
+            foreach (string key in keys) { Do("Game/BottomBar/Keyboard/Grd/" + key + " KeyBox.ClickPress"); Wait(0.2f); }
+        }
+
         [Fact]
         public void ARightSolveWinsAndAWrongOnePassesTheTurn()
         {
             Start();
             Game("TAT");
-            Do("Game/BottomBar BottomBar.JokerMove2 1");
-            Wait(1);
-            Do("Game/GameCode GameCode.BtnSolve");
-            foreach (string letter in new[] { "T", "A", "T" }) { Do("Game/BottomBar/Keyboard/Grd/" + letter + " KeyBox.ClickPress"); Wait(0.2f); }
+            Solve("T", "A", "T");
             Wait(10);
             Assert.Equal("YOU WIN", Text("GameEnd/Top/Board/Txt"));
 
             Start();
             Game("TAT");
-            Do("Game/BottomBar BottomBar.JokerMove2 1");
-            Wait(1);
-            Do("Game/GameCode GameCode.BtnSolve");
-            foreach (string letter in new[] { "T", "O", "T" }) { Do("Game/BottomBar/Keyboard/Grd/" + letter + " KeyBox.ClickPress"); Wait(0.2f); }
+            Solve("T", "O", "T");
             Wait(5);
             Assert.Equal(2, Code.UserOrder);
             Assert.False(Code.GameEnded);
 
             Start();
             Game("TAT");
-            Do("Game/BottomBar BottomBar.JokerMove2 1");
-            Wait(1);
-            Do("Game/GameCode GameCode.BtnSolve");
-            Do("Game/BottomBar/Keyboard/Grd/Enter KeyBox.ClickPress");
+            Solve("Enter");
             WaitUntil(() => Code.UserOrder == 1 && Code.WheelTrn.WheelLock);
             Wait(2);
-            Do("Game/BottomBar BottomBar.JokerMove2 1");
-            Wait(1);
-            Do("Game/GameCode GameCode.BtnSolve");
-            foreach (string letter in new[] { "T", "A", "T" }) { Do("Game/BottomBar/Keyboard/Grd/" + letter + " KeyBox.ClickPress"); Wait(0.2f); }
+            Solve("T", "A", "T");
             Wait(10);
             Assert.Equal("GameEnd", Anim("GameEnd"));
             NoErrors();

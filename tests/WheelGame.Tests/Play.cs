@@ -45,6 +45,16 @@ namespace WheelGame.Tests
             return shown;
         }
         public static void Wait(float seconds) { Engine.Run(seconds); }
+        /// <summary>What the game prints while the action runs.</summary>
+        public static string Output(Action action)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try { action(); }
+            finally { Console.SetOut(console); }
+            return output.ToString();
+        }
         public static GameObject Obj(string path) { return Commands.Resolve(path); }
         public static string Text(string path) { return Obj(path).GetComponent<Text>().text; }
         public static string Anim(string path) { return Obj(path).GetComponent<Animator>().state; }

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,12 +10,7 @@ namespace WheelGame.Tests
         [Fact]
         public void TheFirstStartRegistersWithTheScoreServer()
         {
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            try { Start(server: true); }
-            finally { Console.SetOut(console); }
-            Assert.Contains("Yolladım : 1", output.ToString());
+            Assert.Contains("Yolladım : 1", Output(() => Start(server: true)));
             NoErrors();
         }
 
